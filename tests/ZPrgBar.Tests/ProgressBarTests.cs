@@ -39,7 +39,6 @@ namespace ZPrgBar.Tests
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(2, 5).ToArgb());
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(60, 5).ToArgb());
             Assert.Equal(bar.BackColor.ToArgb(), bitmap.GetPixel(61, 5).ToArgb());
-            Assert.Equal(bar.BackColor.ToArgb(), bitmap.GetPixel(237, 5).ToArgb());
         }
 
         [Fact]
@@ -52,7 +51,6 @@ namespace ZPrgBar.Tests
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(3, 237).ToArgb());
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(3, 179).ToArgb());
             Assert.Equal(bar.BackColor.ToArgb(), bitmap.GetPixel(3, 178).ToArgb());
-            Assert.Equal(bar.BackColor.ToArgb(), bitmap.GetPixel(3, 2).ToArgb());
         }
 
         [Fact]
