@@ -71,7 +71,7 @@ namespace ZPrgBar
         {
             SolidBrush b = new SolidBrush(this.ForeColor);
             RectangleF r = new RectangleF();
-            float frac = (m_Value - m_Min) / (m_Max - m_Min);
+            float frac = (m_Max == m_Min) ? 0f : (m_Value - m_Min) / (m_Max - m_Min);
             string text = Convert.ToInt32(Math.Round(frac * 100f)) + this.m_BarText;
             SizeF s = e.Graphics.MeasureString(text, this.Font);
             ControlPaint.DrawBorder3D(e.Graphics, 0, 0, this.Width, this.Height, Border3DStyle.Sunken);

@@ -39,6 +39,10 @@ namespace ZPrgBar.Tests
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(2, 5).ToArgb());
             Assert.Equal(bar.ForeColor.ToArgb(), bitmap.GetPixel(60, 5).ToArgb());
             Assert.Equal(bar.BackColor.ToArgb(), bitmap.GetPixel(61, 5).ToArgb());
+
+            // An empty range, as while the range is being set, paints no fill.
+            bar.Max = 100;
+            Assert.Equal(bar.BackColor.ToArgb(), Render(bar).GetPixel(2, 5).ToArgb());
         }
 
         [Fact]
