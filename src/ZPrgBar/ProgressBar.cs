@@ -45,7 +45,7 @@ namespace ZPrgBar
 		{
             if (disposing)
             {
-                if (!(components == null))
+                if (components != null)
                 {
                     components.Dispose();
                 }
