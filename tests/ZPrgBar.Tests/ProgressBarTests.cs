@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Xunit;
-using ProgressBar = ZPrgBar.ProgressBar;
 
 namespace ZPrgBar.Tests
 {
